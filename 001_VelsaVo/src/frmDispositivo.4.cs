@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using enumColoreOperatore = VelsaVo.frmScansioneContinua.enumColoreOperatore;
 
 #endregion
 
@@ -401,6 +402,128 @@ namespace VelsaVo
 
             //' setup flag
             _isScanningUMTS_2100MHz = true;
+
+            //' start async scans
+            backgroundWorker1.RunWorkerAsync();
+        }
+
+        //' Bottone Scansione Canali GSM + UMTS 900MHz
+        private void ButtonScansioneGSM_UMTS900MHz_Click(object sender, EventArgs e)
+        {
+            this.Cursor = Cursors.WaitCursor;
+            ButtonScansioneGSM_UMTS900MHz.Enabled = false;
+
+            //' Set placement progress picture
+            PicBocCircularProgress.Parent = PanelGraficoGSM;
+            PicBocCircularProgress.Location = new Point((PanelGraficoGSM.ClientSize.Width - PicBocCircularProgress.Width) / 2, (PanelGraficoGSM.ClientSize.Height - PicBocCircularProgress.Height) / 2);
+
+            //' Show form progress picture
+            PicBocCircularProgress.Visible = true;
+
+            //' Hide elements
+            PanelGraficoGSM.Enabled = false;
+
+            //' setup contatore attesa in microsecondi
+            _CounterAttesa = -1;
+            timer1.Enabled = true;  //' anche per scansione continua
+
+            //' se una precedente scansione già eseguita, elimina i canali esistenti
+            if (_isOKScanGSM_900MHz == true || _isOKScanUMTS_900MHz == true || _isOKScanGSM_UMTS_900MHz == true)
+            {
+                //' rimuove eventuali canali 900MHz GSM e UMTS precedentemente rilevati 
+                for (int i = _ListaCanali.Count - 1; i >= 0; i--)
+                {
+                    if (_ListaCanali[i].m_TipoScansione == clsCanale.enumTipoScansione.enScansioneGSM900MHz || _ListaCanali[i].m_TipoScansione == clsCanale.enumTipoScansione.enScansioneUMTS900MHz)
+                    {
+                        _ListaCanali.RemoveAt(i);
+                    }
+                }
+            }
+
+            //' setup flag
+            _isScanningGSM_UMTS_900MHz = true;
+
+            //' start async scans
+            backgroundWorker1.RunWorkerAsync();
+        }
+
+        //' Bottone Scansione Canali DCS 1900MHz
+        private void ButtonScansioneDCS1900Mhz_Click(object sender, EventArgs e)
+        {
+            this.Cursor = Cursors.WaitCursor;
+            ButtonScansioneDCS1900Mhz.Enabled = false;
+
+            //' Set placement progress picture
+            PicBocCircularProgress.Parent = PanelGraficoUMTS;
+            PicBocCircularProgress.Location = new Point((PanelGraficoUMTS.ClientSize.Width - PicBocCircularProgress.Width) / 2, (PanelGraficoUMTS.ClientSize.Height - PicBocCircularProgress.Height) / 2);
+
+            //' Show form progress picture
+            PicBocCircularProgress.Visible = true;
+
+            //' Hide elements
+            PanelGraficoUMTS.Enabled = false;
+            lbTitoloBanda900MHz.Enabled = false;
+
+            //' setup contatore attesa in microsecondi
+            _CounterAttesa = -1;
+            timer1.Enabled = true;   //' anche per scansione continua
+
+            //' se una precedente scansione già eseguita, elimina i canali esistenti
+            if (_isOKScanDCS_1900MHz == true || _isOKScanDCS_1900_UMTS_2100MHz == true)
+            {
+                //' rimuove eventuali canali DCS 1900MHz precedentemente rilevati 
+                for (int i = _ListaCanali.Count - 1; i >= 0; i--)
+                {
+                    if (_ListaCanali[i].m_TipoScansione == clsCanale.enumTipoScansione.enScansioneDCS1900MHz)
+                    {
+                        _ListaCanali.RemoveAt(i);
+                    }
+                }
+            }
+
+            //' setup flag
+            _isScanningDCS_1900MHz = true;
+
+            //' start async scans
+            backgroundWorker1.RunWorkerAsync();
+        }
+
+        //' Bottone Scansione Canali DCS 1900MHz + UMTS 2100MHz
+        private void ButtonScansioneDCS1900_UMTS2100MHz_Click(object sender, EventArgs e)
+        {
+            this.Cursor = Cursors.WaitCursor;
+            ButtonScansioneDCS1900_UMTS2100MHz.Enabled = false;
+
+            //' Set placement progress picture
+            PicBocCircularProgress.Parent = PanelGraficoUMTS;
+            PicBocCircularProgress.Location = new Point((PanelGraficoUMTS.ClientSize.Width - PicBocCircularProgress.Width) / 2, (PanelGraficoUMTS.ClientSize.Height - PicBocCircularProgress.Height) / 2);
+
+            //' Show form progress picture
+            PicBocCircularProgress.Visible = true;
+
+            //' Hide elements
+            PanelGraficoUMTS.Enabled = false;
+            lbTitoloBanda900MHz.Enabled = false;
+
+            //' setup contatore attesa in microsecondi
+            _CounterAttesa = -1;
+            timer1.Enabled = true;   //' anche per scansione continua
+
+            //' se una precedente scansione già eseguita, elimina i canali esistenti
+            if (_isOKScanUMTS_2100MHz == true || _isOKScanDCS_1900MHz == true || _isOKScanDCS_1900_UMTS_2100MHz == true)
+            {
+                //' rimuove eventuali canali 2100MHz UMTS e DCS 1900MHz precedentemente rilevati 
+                for (int i = _ListaCanali.Count - 1; i >= 0; i--)
+                {
+                    if (_ListaCanali[i].m_TipoScansione == clsCanale.enumTipoScansione.enScansioneUMTS2100MHz || _ListaCanali[i].m_TipoScansione == clsCanale.enumTipoScansione.enScansioneDCS1900MHz)
+                    {
+                        _ListaCanali.RemoveAt(i);
+                    }
+                }
+            }
+
+            //' setup flag
+            _isScanningDCS_1900_UMTS_2100MHz = true;
 
             //' start async scans
             backgroundWorker1.RunWorkerAsync();

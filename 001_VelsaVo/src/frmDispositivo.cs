@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using BelriLio;
+using enumColoreOperatore = VelsaVo.frmScansioneContinua.enumColoreOperatore;
 
 namespace VelsaVo
 {
