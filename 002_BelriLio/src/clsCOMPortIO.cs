@@ -1253,11 +1253,11 @@ namespace BelriLio
 
 						if (System.Text.Encoding.ASCII.GetString(BufferComplessivo).Contains("\r\nOK\r\n"))
 						{
-							// Environment.NewLine is "\r\n" on Windows, so this splits at blank
-							// lines. Line[1] is kept only when there are at least 3 pieces.
-							// Otherwise m_CodiceEmei keeps its previous value, "" at first, and
-							// the step still counts as a success.
-							string[] Line = System.Text.Encoding.ASCII.GetString(BufferComplessivo).Split(new string[] { Environment.NewLine + Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+							// The module ends every line with "\r\n" on any platform, so this
+							// splits at blank lines. Line[1] is kept only when there are at least
+							// 3 pieces. Otherwise m_CodiceEmei keeps its previous value, "" at
+							// first, and the step still counts as a success.
+							string[] Line = System.Text.Encoding.ASCII.GetString(BufferComplessivo).Split(new string[] { "\r\n\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
 							if (Line.Length >= 3)
 							{
@@ -1308,7 +1308,7 @@ namespace BelriLio
 							{
 								// Same blank-line split as for the IMEI. CodiciVersioneOK becomes
 								// true on OK even when m_VersioneFirmware was not updated.
-								string[] Line = StringOutput.Split(new string[] { Environment.NewLine + Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+								string[] Line = StringOutput.Split(new string[] { "\r\n\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
 								if (Line.Length >= 3)
 								{
