@@ -56,7 +56,7 @@ namespace VelsaVo
             clsOperatoreCodificato Operatore = new clsOperatoreCodificato();
             Operatore.m_Titolo = txtTitolo.Text.Trim();
             Operatore.m_Colore = btnColore.BackColor;
-            Operatore.m_ColoreLight = ControlPaint.Light(btnColore.BackColor);
+            Operatore.m_ColoreLight = ControlPaint.LightLight(btnColore.BackColor);
             Operatore.m_ListaMCC_MNC.Add(new clsOperatore { m_MCC = Canale.m_MCC, m_MNC = Canale.m_MNC });
             Program.Lista_Operatori_Codificati.Add(Operatore);
             Program.fSalvaOperatoriCodificati();
