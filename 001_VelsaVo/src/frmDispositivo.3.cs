@@ -78,7 +78,7 @@ namespace VelsaVo
                 //Log10((10^(A/10))+(10^(B/10))+...)*10         //When A,B,... are the channel powers in dBm
                 foreach (clsCanale Canale in ListaCanali)
                 {
-                    PowerTemp = Math.Pow(10, (Canale.m_Potenza / 10));
+                    PowerTemp = Math.Pow(10, (Canale.m_Potenza / 10.0));
                     SommatoriaPower += PowerTemp;
                 }
                 // Log10 of a sum of positive terms is always defined here, since 10 raised to any
@@ -468,7 +468,7 @@ namespace VelsaVo
                 if (_isScansioneGiaRipetuta == false)
                 {
                     //Si verifica se il campo sonoro iniziale è superiore a -20 dBm
-                    for (Int32 i = 0; i < (_ListaCanali.Count - 1); i++)
+                    for (Int32 i = 0; i < _ListaCanali.Count; i++)
                     {
                         if (_ListaCanali[i].m_Potenza > -20)
                         {
