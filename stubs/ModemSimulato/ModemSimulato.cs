@@ -99,6 +99,7 @@ namespace ModemSimulato
             string c = Comando.ToUpper();
             if (c == "")
                 return;
+            Console.Error.WriteLine("ModemSimulato <- " + Comando);
             if (c == "AT" || c == "AT+COPS=2" || c == "AT+WS46=25" || c == "AT+CFUN=1" || c == "AT+CFUN=12")
                 fRisposta();
             else if (c == "ATE0" || c == "ATE1")
