@@ -64,6 +64,13 @@ namespace VelsaVo.Tests
             lock (m_Comandi) return new List<string>(m_Comandi);
         }
 
+        // Le righe del modem arrivano da un altro processo: attende che l'ultima sia quella attesa.
+        public string fUltimoComando(string Atteso)
+        {
+            fAttendi(() => fComandi().Last() == Atteso, 3000);
+            return fComandi().Last();
+        }
+
         /// <summary>
         /// Il programma parte dietro il controllo di abilitazione: la porta la apre e la prepara il
         /// test con clsCOMPortIO, poi il modulo dispositivo è mostrato come fa frmPrincipale.
