@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")/.."
 PORTA="${1:-7}"
 CELLE="$(realpath "${2:-stubs/celle_esempio.txt}")"
-dotnet build VelsaVo.sln -nologo -v q
+dotnet build VelsaVo.sln -nologo -v q -clp:ErrorsOnly
 source stubs/ambiente.sh
 cd 001_VelsaVo/bin/Debug/net48
 mono ../../../../stubs/ModemSimulato/bin/Debug/net48/ModemSimulato.exe "$PORTA" "$CELLE" 356938035643809 "12.00.603" 1500 &
