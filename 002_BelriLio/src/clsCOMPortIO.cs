@@ -182,8 +182,9 @@ namespace BelriLio
 			catch (Exception ex)
 			{
 				// Any exception, including Open failing on a busy or missing port, is shown in a
-				// message box and reported as false.
+				// message box and reported as false; a port already opened is closed again.
 				MessageBox.Show(ex.Message, ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.fCloseSerialPort();
 				m_isSerialPortOpen = false;
 				m_SerialPort = null;
 				return false;
@@ -1306,9 +1307,10 @@ namespace BelriLio
 							String StringOutput = System.Text.Encoding.ASCII.GetString(BufferComplessivo);
 							if (StringOutput.Contains("\r\nOK\r\n"))
 							{
-								// Same blank-line split as for the IMEI. CodiciVersioneOK becomes
+								// Split at line ends, blank lines dropped: echo, version and OK,
+								// also when the echo ends with "\r" alone. CodiciVersioneOK becomes
 								// true on OK even when m_VersioneFirmware was not updated.
-								string[] Line = StringOutput.Split(new string[] { "\r\n\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+								string[] Line = StringOutput.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
 								if (Line.Length >= 3)
 								{

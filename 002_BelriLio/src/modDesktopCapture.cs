@@ -47,6 +47,7 @@ namespace BelriLio
             BitBlt(gdc.ToInt32(), 0, 0, nWidth, nHeight, desktopDc, xSrc, ySrc, SRCCOPY);
             // The HDC must be released before the bitmap is used through GDI+ again.
             gfxRef.ReleaseHdc(gdc);
+            gfxRef.Dispose();
             ReleaseDC(0, desktopDc);
 
             return bmp;
@@ -66,6 +67,7 @@ namespace BelriLio
             // Source and destination sizes are equal, so this copies 1:1 without scaling.
             StretchBlt(hdestDC, 0, 0, nWidth, nHeight, hsrcDC, 0, 0, nWidth, nHeight, SRCCOPY);
             gfxRef.ReleaseHdc(hdestDC);
+            gfxRef.Dispose();
             ReleaseDC(hwnd, hsrcDC);
             return bmp;
         }
@@ -85,6 +87,7 @@ namespace BelriLio
             IntPtr hdestDC = gfxRef.GetHdc();
             StretchBlt(hdestDC, 0, 0, nWidth, nHeight, hsrcDC, xSrc, ySrc, nWidth, nHeight, SRCCOPY);
             gfxRef.ReleaseHdc(hdestDC);
+            gfxRef.Dispose();
             ReleaseDC(hwnd, hsrcDC);
             return bmp;
         }
@@ -102,6 +105,7 @@ namespace BelriLio
             IntPtr hdestDC = gfxRef.GetHdc();
             StretchBlt(hdestDC, 0, 0, nWidth, nHeight, hsrcDC, xSrc, ySrc, nWidth, nHeight, SRCCOPY);
             gfxRef.ReleaseHdc(hdestDC);
+            gfxRef.Dispose();
             ReleaseDC(hwnd, hsrcDC);
             return bmp;
         }
@@ -121,13 +125,14 @@ namespace BelriLio
 
             try
             {
-                ImageAttributes imgAttr = new ImageAttributes();
                 Rectangle rc = new Rectangle(0, 0, bmpSource.Width, bmpSource.Height);
-                Graphics grp = Graphics.FromImage(bmpSource);
-                imgAttr.SetColorMatrix(ncm);
-                // The bitmap is drawn onto itself through the matrix, so it is changed in place.
-                grp.DrawImage(bmpSource, rc, 0, 0, bmpSource.Width, bmpSource.Height, GraphicsUnit.Pixel, imgAttr);
-                grp.Dispose();
+                using (ImageAttributes imgAttr = new ImageAttributes())
+                using (Graphics grp = Graphics.FromImage(bmpSource))
+                {
+                    imgAttr.SetColorMatrix(ncm);
+                    // The bitmap is drawn onto itself through the matrix, so it is changed in place.
+                    grp.DrawImage(bmpSource, rc, 0, 0, bmpSource.Width, bmpSource.Height, GraphicsUnit.Pixel, imgAttr);
+                }
             }
             catch (Exception ex)
             {
