@@ -203,7 +203,8 @@ namespace VelsaVo
                     int tempW = RectGraph.Width - 2;
                     int tempH = YBarBottom - tempY;
                     GridRect = new Rectangle(tempX, tempY, tempW, tempH);
-                    gr.FillRectangle(new SolidBrush(Color.FromArgb(128, 248, 248, 248)), GridRect);
+                    using (SolidBrush brushGrid = new SolidBrush(Color.FromArgb(128, 248, 248, 248)))
+                        gr.FillRectangle(brushGrid, GridRect);
                 }
                 // Remember this tick so the next band starts from it.
                 YBarBottom = RectGraph.Bottom - yGraphDimY;
@@ -253,33 +254,41 @@ namespace VelsaVo
             YBarHeight = RectGraph.Bottom - yGraphDimY;
             // Each band is 10 px wide, centred on the axis line.
             BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Red)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
+                gr.FillRectangle(brushZona, BarTrack);
             BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Red)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
+                gr.FillRectangle(brushZona, BarTrack);
 
             YBarBottom = YBarHeight;
             yGraphDimY = (int)((-85 - _MINdBmGraph) * multi);
             YBarHeight = RectGraph.Bottom - yGraphDimY;
             BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Orange)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Orange)))
+                gr.FillRectangle(brushZona, BarTrack);
             BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Orange)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Orange)))
+                gr.FillRectangle(brushZona, BarTrack);
 
             YBarBottom = YBarHeight;
             yGraphDimY = (int)((-50 - _MINdBmGraph) * multi);
             YBarHeight = RectGraph.Bottom - yGraphDimY;
             BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Green)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Green)))
+                gr.FillRectangle(brushZona, BarTrack);
             BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Green)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Green)))
+                gr.FillRectangle(brushZona, BarTrack);
 
             YBarBottom = YBarHeight;
             yGraphDimY = (int)((-20 - _MINdBmGraph) * multi);
             YBarHeight = RectGraph.Bottom - yGraphDimY;
             BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Red)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
+                gr.FillRectangle(brushZona, BarTrack);
             BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
-            gr.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.Red)), BarTrack);
+            using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
+                gr.FillRectangle(brushZona, BarTrack);
 
 
             
@@ -358,7 +367,9 @@ namespace VelsaVo
                     // on the axis; a reading equal to the floor gives a zero-height bar.
                     BarTrack = new Rectangle(LarghezzaPaint, RectGraph.Bottom + yo, AltezzaPaint, -yo);
                     gr.FillRectangle(brushBars, BarTrack);
-                    gr.DrawRectangle(new Pen(colBar), BarTrack);
+                    brushBars.Dispose();
+                    using (Pen penBar = new Pen(colBar))
+                        gr.DrawRectangle(penBar, BarTrack);
 
                     // Failed reads are stored as _MINdBmGraph, so no value is printed for them; a
                     // genuine reading of exactly the floor is hidden the same way.
@@ -477,9 +488,9 @@ namespace VelsaVo
                     PanelGrafico.Refresh();
                     int temp2Timer = Environment.TickCount;
                     lbTimerRender.Text = (temp2Timer - tempRender).ToString() + " ms";
-                    // The scan runs on the UI thread inside Shown, so this is the only point where
-                    // the close label, the Escape key or closing the window can run and set
-                    // m_StopScanning, which is tested just below.
+                    // The scan runs on the UI thread inside Shown, so this and the pump after each
+                    // sweep are the only points where the close label, the Escape key or closing the
+                    // window can run and set m_StopScanning, which is tested just below.
                     Application.DoEvents();
 
                     // The error count is cleared only when it trips, never by a good reading or a
@@ -497,6 +508,8 @@ namespace VelsaVo
 
                 int tempTimer2 = Environment.TickCount;
                 lbTimerScan.Text = (tempTimer2 - tempTimer).ToString() + " ms";
+                // anche con la lista vuota i comandi dell'utente devono arrivare
+                Application.DoEvents();
 
             } while (!m_StopScanning);
 
@@ -705,24 +718,24 @@ namespace VelsaVo
         }
         private void PanelBackToolbar_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark, 1), 0, 1, PanelBackToolbar.Width, 1);
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight, 1), 0, 2, PanelBackToolbar.Width, 2);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 1, PanelBackToolbar.Width, 1);
+            e.Graphics.DrawLine(SystemPens.ControlLightLight, 0, 2, PanelBackToolbar.Width, 2);
 
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark, 1), 0, 5 + 1, PanelBackToolbar.Width, 5 + 1);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 5 + 1, PanelBackToolbar.Width, 5 + 1);
 
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark, 1), 0, 9 + 1, PanelBackToolbar.Width, 9 + 1);
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight, 1), 0, 10 + 1, PanelBackToolbar.Width, 10 + 1);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 9 + 1, PanelBackToolbar.Width, 9 + 1);
+            e.Graphics.DrawLine(SystemPens.ControlLightLight, 0, 10 + 1, PanelBackToolbar.Width, 10 + 1);
 
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark, 1), 0, 14 + 1, PanelBackToolbar.Width, 14 + 1);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 14 + 1, PanelBackToolbar.Width, 14 + 1);
 
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark, 1), 0, PanelBackToolbar.Height - 2, PanelBackToolbar.Width, PanelBackToolbar.Height - 2);
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight, 1), 0, PanelBackToolbar.Height - 1, PanelBackToolbar.Width, PanelBackToolbar.Height - 1);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, PanelBackToolbar.Height - 2, PanelBackToolbar.Width, PanelBackToolbar.Height - 2);
+            e.Graphics.DrawLine(SystemPens.ControlLightLight, 0, PanelBackToolbar.Height - 1, PanelBackToolbar.Width, PanelBackToolbar.Height - 1);
 
         }
         private void PanelBackStatusBar_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark, 1), 0, 0, PanelBackStatusBar.Width, 0);
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight, 1), 0, 1, PanelBackStatusBar.Width, 1);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 0, PanelBackStatusBar.Width, 0);
+            e.Graphics.DrawLine(SystemPens.ControlLightLight, 0, 1, PanelBackStatusBar.Width, 1);
         }
 
         private void lbClose_Click(object sender, EventArgs e)
@@ -768,9 +781,16 @@ namespace VelsaVo
             {
                 if (PanelGrafico.ClientSize.Height > 0)
                 {
-                    m_BufferBitmap = new System.Drawing.Bitmap(PanelGrafico.ClientSize.Width, PanelGrafico.ClientSize.Height, PanelGrafico.CreateGraphics());
+                    Bitmap BitmapPrecedente = m_BufferBitmap;
+                    if (m_BufferGraphics != null)
+                        m_BufferGraphics.Dispose();
+                    using (Graphics GraphicsPannello = PanelGrafico.CreateGraphics())
+                        m_BufferBitmap = new System.Drawing.Bitmap(PanelGrafico.ClientSize.Width, PanelGrafico.ClientSize.Height, GraphicsPannello);
                     m_BufferGraphics = Graphics.FromImage(m_BufferBitmap);
                     this.fAggiorna_Grafico();
+                    // il buffer precedente si libera quando il pannello non lo mostra più
+                    if (BitmapPrecedente != null && PanelGrafico.BackgroundImage != BitmapPrecedente)
+                        BitmapPrecedente.Dispose();
                 }
             }
         }
