@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO.Ports;
+using System.Linq;
 using System.Windows.Forms;
 
 using BelriLio;
@@ -105,12 +106,16 @@ namespace VelsaVo
             foreach (clsOperatoreCodificato OC in Program.Lista_Operatori_Codificati)
             {
                 ++lTag;
-                lBitmap = new Bitmap(16, 16, this.CreateGraphics());
+                using (Graphics lGraphicsForm = this.CreateGraphics())
+                    lBitmap = new Bitmap(16, 16, lGraphicsForm);
                 Graphics g = Graphics.FromImage((Image)lBitmap);
                 lRect = new Rectangle(1, 1, 13, 13);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
-                Program.FillRoundRectangle(g, new SolidBrush(OC.m_ColoreLight), lRect, 3);
-                Program.DrawRoundRect(g, new Pen(OC.m_Colore, 1), 1, 1, 13, 13, 3);
+                using (SolidBrush lBrush = new SolidBrush(OC.m_ColoreLight))
+                    Program.FillRoundRectangle(g, lBrush, lRect, 3);
+                using (Pen lPen = new Pen(OC.m_Colore, 1))
+                    Program.DrawRoundRect(g, lPen, 1, 1, 13, 13, 3);
+                g.Dispose();
 
                 lButton = new Button();
                 lButton.Image = lBitmap;
@@ -165,12 +170,14 @@ namespace VelsaVo
             //---------------------------------------------
             // PULSANTE SELEZIONE DI TUTTI GLI OPERATORI
             //---------------------------------------------
-            lBitmap = new Bitmap(16, 16, this.CreateGraphics());
+            using (Graphics lGraphicsForm = this.CreateGraphics())
+                lBitmap = new Bitmap(16, 16, lGraphicsForm);
             Graphics g1 = Graphics.FromImage((Image)lBitmap);
             lRect = new Rectangle(1, 1, 13, 13);
             g1.SmoothingMode = SmoothingMode.AntiAlias;
             Program.FillRoundRectangle(g1, Brushes.LightGray, lRect, 3);
             Program.DrawRoundRect(g1, Pens.Gray, 1, 1, 13, 13, 3);
+            g1.Dispose();
             
             lButton = new Button();
             lButton.Image = lBitmap;
@@ -282,6 +289,9 @@ namespace VelsaVo
                     if (backgroundWorker1.IsBusy == false)
                         break;
 
+                    // le scansioni UMTS azzerano m_StopOnline alla partenza: lo stop si ripete
+                    if (_COMPort != null)
+                        _COMPort.m_StopOnline = true;
                     Application.DoEvents();
                     msTimeElapsed = Environment.TickCount - msTimeStart;
 
@@ -423,6 +433,15 @@ namespace VelsaVo
                 //-----------
                 PanelGraficoUMTS.Enabled = true;
             }
+            else
+            {
+                // scansione fallita: azzera i flag e riabilita pulsanti e grafici
+                _isScanningGSM_900MHz = _isScanningUMTS_900MHz = _isScanningUMTS_2100MHz = false;
+                _isScanningDCS_1900MHz = _isScanningGSM_UMTS_900MHz = _isScanningDCS_1900_UMTS_2100MHz = false;
+                ButtonScansioneGSM900MHz.Enabled = ButtonScansioneUMTS900Mhz.Enabled = ButtonScansioneUMTS2100Mhz.Enabled = true;
+                ButtonScansioneGSM_UMTS900MHz.Enabled = ButtonScansioneDCS1900Mhz.Enabled = ButtonScansioneDCS1900_UMTS2100MHz.Enabled = true;
+                PanelGraficoGSM.Enabled = PanelGraficoUMTS.Enabled = true;
+            }
             //----------------------------------------
             // ILIAD OPERATOR IDENTIFICATION
             //----------------------------------------
@@ -519,7 +538,7 @@ namespace VelsaVo
                 //--------------------------
                 // RIGENERAZIONE DEI PULSANTI
                 //--------------------------
-                foreach (Control lControl in PanelBackLegendaGSM.Controls)
+                foreach (Control lControl in PanelBackLegendaGSM.Controls.Cast<Control>().ToList())
                 {
                     if (lControl is Button)
                     {
@@ -527,13 +546,13 @@ namespace VelsaVo
                         lControl.Dispose();
                     }
                 }
-                // Clear after the loop removes any control the removal loop left behind, so the
-                // panel and the button list start empty before fCaricaPulsantiOperatoriCodificati
-                // runs again.
+                // The removal loop walks a copy of the controls, so every button is removed and
+                // disposed. Clear then removes any other control, so the panel and the button list
+                // start empty before fCaricaPulsantiOperatoriCodificati runs again.
                 PanelBackLegendaGSM.Controls.Clear();
                 _ListaPulsantiOperatoriGSM.Clear();
 
-                foreach (Control lControl in PanelBackLegendaUMTS.Controls)
+                foreach (Control lControl in PanelBackLegendaUMTS.Controls.Cast<Control>().ToList())
                 {
                     if (lControl is Button)
                     {

@@ -40,10 +40,10 @@ namespace VelsaVo
             if (_idSelBarraGrafico900Mhz >= 0)
             {
                 //' se in corso una scansione esci
-                if ((_isScanningGSM_900MHz == true) | (_isScanningUMTS_900MHz == true) | (_isScanningUMTS_2100MHz == true) | (_isScanningGSM_UMTS_900MHz == true))
+                if ((_isScanningGSM_900MHz == true) | (_isScanningUMTS_900MHz == true) | (_isScanningUMTS_2100MHz == true) | (_isScanningGSM_UMTS_900MHz == true) | (_isScanningDCS_1900MHz == true) | (_isScanningDCS_1900_UMTS_2100MHz == true))
                 {
                     // Continuous scanning shares _COMPort with the band scans, so it is refused
-                    // while any of the four scan flags is set.
+                    // while any of the six scan flags is set.
                     MessageBox.Show(clsSupport.Traduci("MAIN", "078", "Attendere il completamento della scansione in corso !!!"), clsSupport.Traduci("MAIN", "079", "Scansione in corso..."), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
@@ -133,6 +133,7 @@ namespace VelsaVo
                     // ShowDialog blocks until the continuous scan window closes. Only then are the
                     // toolbar and charts enabled again and redrawn.
                     _frmScansioneContinua.ShowDialog();
+                    _frmScansioneContinua.Dispose();
 
 
                     toolStrip1.Enabled = true;
@@ -261,8 +262,8 @@ namespace VelsaVo
         {
             // These two lines draw an etched edge: a dark line two pixels above the bottom and a
             // light line on the last pixel row.
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlDark, 1), 0, PanelBackToolbar.Height - 2, PanelBackToolbar.Width, PanelBackToolbar.Height - 2);
-            e.Graphics.DrawLine(new Pen(SystemColors.ControlLightLight, 1), 0, PanelBackToolbar.Height - 1, PanelBackToolbar.Width, PanelBackToolbar.Height - 1);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, PanelBackToolbar.Height - 2, PanelBackToolbar.Width, PanelBackToolbar.Height - 2);
+            e.Graphics.DrawLine(SystemPens.ControlLightLight, 0, PanelBackToolbar.Height - 1, PanelBackToolbar.Width, PanelBackToolbar.Height - 1);
         }
         #endregion
 
