@@ -134,7 +134,8 @@ namespace VelsaVo
                         Rectangle r2 = new Rectangle(r.Left + 1, a, r.Width - 2, b);
 
                         // fondo grigiolino
-                        gr.FillRectangle(new SolidBrush(Color.FromArgb(128, 248, 248, 248)), r2);
+                        using (SolidBrush lBrushFondo = new SolidBrush(Color.FromArgb(128, 248, 248, 248)))
+                            gr.FillRectangle(lBrushFondo, r2);
                     }
 
                     // Must be updated after the stripe test, so the next stripe spans from this
@@ -224,8 +225,12 @@ namespace VelsaVo
                 actualRect = new Rectangle(r.Right - 5, yActualRect, 10, yFirstRect - yActualRect);
                 gr.FillRectangle(sBrushDB, actualRect);
 
+                sBrushDB.Dispose();
+                sBrushOrange.Dispose();
+                sBrushGreen.Dispose();
 
                 // disegna le barre dei canali GSM:
+                _ListaBarreGrafico.Clear();
                 if (_Lista.Count > 0)
                 {
                     int X;
@@ -236,7 +241,6 @@ namespace VelsaVo
                     // iBarra, so rounding errors do not accumulate. With w = 500 and 3 channels
                     // the edges fall at 166, 333 and 500.
                     double iBarra = (double)w/(double)nBarre;
-                    _ListaBarreGrafico.Clear();
 
                     int x1, x2;
                     x1 = r.Left;
@@ -265,6 +269,7 @@ namespace VelsaVo
                         wid = _Lista[i - 1].m_Potenza;
                         col = _Lista[i - 1].m_ColoreCodifica;
 
+                        br1.Dispose();
                         br1 = new LinearGradientBrush(new Rectangle(x1, r.Top, (x2 - x1), r.Height),
                                                       Color.FromArgb(255, col),
                                                       Color.FromArgb(96, col),
@@ -300,8 +305,8 @@ namespace VelsaVo
                         // barra:
                         gr.FillRectangle(br1, X, Y2, xWidth, Y1 - Y2);
 
-                        // A new pen is created for every bar and never disposed.
-                        gr.DrawRectangle(new Pen(col), X, Y2, xWidth, Y1 - Y2);
+                        using (Pen lPenBarra = new Pen(col))
+                            gr.DrawRectangle(lPenBarra, X, Y2, xWidth, Y1 - Y2);
                         
                         // visualizzatore del valore in dBm della potenza letta:
                         txt = _Lista[i - 1].m_Potenza.ToString();
@@ -372,8 +377,8 @@ namespace VelsaVo
                 }
                 pen.Dispose();
                 pen2.Dispose();
-                // br1 only holds the last gradient brush. The bottom-shadow brush and the earlier
-                // per-bar brushes are overwritten without being disposed.
+                // br1 holds the last gradient brush: the bottom-shadow brush and the earlier per-bar
+                // brushes were disposed before being replaced.
                 br1.Dispose();
 
                 PanelDest.BackgroundImage = bmp;

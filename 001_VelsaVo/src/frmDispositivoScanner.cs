@@ -144,6 +144,7 @@ namespace VelsaVo
             Graphics g = Graphics.FromImage(_image);
             Point point = Pannello.PointToScreen(new Point(0, 0));
             g.CopyFromScreen(point.X, point.Y, 0, 0, _size);
+            g.Dispose();
 
             return _image;
         }
@@ -224,6 +225,7 @@ namespace VelsaVo
             }
 
             _SaveFileDialog.Dispose();
+            _ImmagineScreenshot.Dispose();
                         
             return _result;
         }
@@ -261,6 +263,7 @@ namespace VelsaVo
             if (_SaveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                StreamWriter _TW = null;
                 try
                 {
                     // Deleting first matters here because File.AppendText would otherwise append
@@ -271,7 +274,7 @@ namespace VelsaVo
                     }
                     string _Operatore = "";
                     string _strToWrite = "";
-                    StreamWriter _TW = File.AppendText(_SaveFileDialog.FileName);
+                    _TW = File.AppendText(_SaveFileDialog.FileName);
                     if (_isOKScanGSM_UMTS_900MHz)
                     {
                         _strToWrite = lbTitoloBanda900MHz.Text;
@@ -318,6 +321,8 @@ namespace VelsaVo
                 }
                 catch (Exception ex)
                 {
+                    if (_TW != null)
+                        _TW.Close();
                     MessageBox.Show(ex.Message, ex.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 Cursor = System.Windows.Forms.Cursors.Default;
@@ -335,7 +340,7 @@ namespace VelsaVo
         {    
             // Only one scan can use the radio module at a time, so continuous scanning is refused
             // while a band scan is running.
-            if (_isScanningGSM_900MHz || _isScanningUMTS_900MHz || _isScanningUMTS_2100MHz ||
+            if (_isScanningGSM_900MHz || _isScanningUMTS_900MHz || _isScanningUMTS_2100MHz || _isScanningDCS_1900MHz ||
                 _isScanningGSM_UMTS_900MHz || _isScanningDCS_1900_UMTS_2100MHz)
             {
                 MessageBox.Show(clsSupport.Traduci("MAIN", "078", "Attendere il completamento della scansione in corso !!!"), clsSupport.Traduci("MAIN", "079", "Scansione in corso..."), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -692,10 +697,17 @@ namespace VelsaVo
                 {
                     // The back buffer is rebuilt on every redraw, so it always matches the panel's
                     // current client size.
-                    m_BufferBitmapGSM = new Bitmap(PanelGraficoGSM.ClientSize.Width, PanelGraficoGSM.ClientSize.Height, PanelGraficoGSM.CreateGraphics());
+                    Bitmap lBitmapPrecedente = m_BufferBitmapGSM;
+                    if (m_BufferGraphicsGSM != null)
+                        m_BufferGraphicsGSM.Dispose();
+                    using (Graphics lGraphicsPannello = PanelGraficoGSM.CreateGraphics())
+                        m_BufferBitmapGSM = new Bitmap(PanelGraficoGSM.ClientSize.Width, PanelGraficoGSM.ClientSize.Height, lGraphicsPannello);
                     m_BufferGraphicsGSM = Graphics.FromImage(m_BufferBitmapGSM);
 
                     Disegna_Grafico_Canali(m_BufferGraphicsGSM, m_BufferBitmapGSM, PanelGraficoGSM, "Banda 900MHz", _ListaCanali900MHz, _ListaBarreGrafico900MHz, _MAXdBmGraph900MHz);
+                    // il buffer precedente si libera quando il pannello non lo mostra più
+                    if (lBitmapPrecedente != null && PanelGraficoGSM.BackgroundImage != lBitmapPrecedente)
+                        lBitmapPrecedente.Dispose();
                 }
             }
         }
@@ -706,10 +718,16 @@ namespace VelsaVo
             {
                 if (PanelGraficoUMTS.ClientSize.Height > 0)
                 {
-                    m_BufferBitmapUMTS = new Bitmap(PanelGraficoUMTS.ClientSize.Width, PanelGraficoUMTS.ClientSize.Height, PanelGraficoUMTS.CreateGraphics());
+                    Bitmap lBitmapPrecedente = m_BufferBitmapUMTS;
+                    if (m_BufferGraphicsUMTS != null)
+                        m_BufferGraphicsUMTS.Dispose();
+                    using (Graphics lGraphicsPannello = PanelGraficoUMTS.CreateGraphics())
+                        m_BufferBitmapUMTS = new Bitmap(PanelGraficoUMTS.ClientSize.Width, PanelGraficoUMTS.ClientSize.Height, lGraphicsPannello);
                     m_BufferGraphicsUMTS = Graphics.FromImage(m_BufferBitmapUMTS);
 
                     Disegna_Grafico_Canali(m_BufferGraphicsUMTS, m_BufferBitmapUMTS, PanelGraficoUMTS, "Banda 2100MHz", _ListaCanali2100MHz, _ListaBarreGrafico2100MHz, _MAXdBmGraph2100MHz);
+                    if (lBitmapPrecedente != null && PanelGraficoUMTS.BackgroundImage != lBitmapPrecedente)
+                        lBitmapPrecedente.Dispose();
                 }
             }
         }

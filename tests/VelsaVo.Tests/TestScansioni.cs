@@ -42,6 +42,10 @@ namespace VelsaVo.Tests
             m_Modem.fScansiona(Dispositivo, Pulsante);
             // Una seconda scansione sostituisce i canali della prima.
             m_Modem.fScansiona(Dispositivo, Pulsante);
+            // Ridisegnare i grafici libera i buffer precedenti.
+            Bitmap[] Buffer = { clsModemDiProva.fCampo<Bitmap>(Dispositivo, "m_BufferBitmapGSM"), clsModemDiProva.fCampo<Bitmap>(Dispositivo, "m_BufferBitmapUMTS") };
+            Dispositivo.fAggiorni_Grafici();
+            Assert.All(Buffer, b => Assert.Throws<ArgumentException>(() => b.Width));
 
             Assert.Equal(Canali900, string.Join(",", fCanali(Dispositivo, "_ListaCanali900MHz")));
             Assert.Equal(Canali2100, string.Join(",", fCanali(Dispositivo, "_ListaCanali2100MHz")));
@@ -49,6 +53,24 @@ namespace VelsaVo.Tests
             Assert.Equal((Canali900 + Canali2100).Split(',').Length, Barre.Count);
             Assert.True(clsModemDiProva.fCampo<Label>(Dispositivo, Canali900 != "" ? "lbPowerBandwidth900MHz" : "lbPowerBandwidth2100MHz").Visible);
             Assert.False(clsModemDiProva.fCampo<PictureBox>(Dispositivo, "PicBocCircularProgress").Visible);
+            Principale.Close();
+        }
+
+        [Fact]
+        public void ScansioneFallita_RiabilitaIlPulsante_LaSuccessivaScansionaLaSuaBanda()
+        {
+            frmPrincipale Principale;
+            frmDispositivo Dispositivo = m_Modem.fApriDispositivo(out Principale);
+            BelriLio.clsCOMPortIO Porta = clsModemDiProva.fCampo<BelriLio.clsCOMPortIO>(Dispositivo, "_COMPort");
+            // Il dispositivo non risponde più: la scansione GSM fallisce.
+            Porta.fCloseSerialPort();
+            m_Modem.fScansiona(Dispositivo, "ButtonScansioneGSM900MHz");
+            Assert.True(clsModemDiProva.fCampo<Panel>(Dispositivo, "PanelGraficoGSM").Enabled);
+
+            Assert.True(Porta.fOpenSerialPort(clsModemDiProva.PORTA));
+            m_Modem.fScansiona(Dispositivo, "ButtonScansioneUMTS2100Mhz");
+            Assert.Empty(fCanali(Dispositivo, "_ListaCanali900MHz"));
+            Assert.Equal("10588,10713", string.Join(",", fCanali(Dispositivo, "_ListaCanali2100MHz")));
             Principale.Close();
         }
 
