@@ -8,7 +8,7 @@ PORTA="${1:-7}"
 CELLE="$(realpath "${2:-stubs/celle_esempio.txt}")"
 dotnet build VelsaVo.sln -nologo -v q -clp:ErrorsOnly
 source stubs/ambiente.sh
-cd 001_VelsaVo/bin/Debug/net48
+cd VelsaVo/bin/Debug/net48
 mono ../../../../stubs/ModemSimulato/bin/Debug/net48/ModemSimulato.exe "$PORTA" "$CELLE" 356938035643809 "12.00.603" 1500 &
 MODEM=$!
 trap 'kill $MODEM 2>/dev/null' EXIT
