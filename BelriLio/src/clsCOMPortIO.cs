@@ -120,7 +120,7 @@ namespace BelriLio
 		/// Holds -1 before any open, the port number after a successful open, and 0 after
 		/// fCloseSerialPort.
 		/// </summary>
-		public int m_SerialPortNUmber
+		public int m_SerialPortNumber
 		{
 			get { return _SerialPortNumber; }
 			set { _SerialPortNumber = value; }
@@ -130,26 +130,25 @@ namespace BelriLio
 		/// <summary>
 		/// Opens COMn at 115200 baud, 8 data bits, no parity, one stop bit and no flow control,
 		/// with DTR and RTS raised. The port counts as open only after the mode check and the
-		/// version read both succeed, and only then does m_SerialPortNUmber become n. A failed
+		/// version read both succeed, and only then does m_SerialPortNumber become n. A failed
 		/// check closes the port and returns false.
 		/// </summary>
 		public bool fOpenSerialPort(int COMPortNumber)
 		{
 			m_SerialPort = new SerialPort();
-			SerialPort with_1 = m_SerialPort;
-			with_1.PortName = "COM" + COMPortNumber.ToString();
-			with_1.BaudRate = 115200;
-			with_1.DataBits = 8;
-			with_1.Parity = Parity.None;
-			with_1.StopBits = StopBits.One;
-			with_1.Handshake = Handshake.None;
-			with_1.WriteTimeout = 1000;
-			with_1.ReadTimeout = 1000;
-			with_1.WriteBufferSize = 1280;
-			with_1.ReadBufferSize = 1280;
-			with_1.NewLine = @"\r\n";
-			with_1.DtrEnable = true;
-			with_1.RtsEnable = true;
+			m_SerialPort.PortName = "COM" + COMPortNumber.ToString();
+			m_SerialPort.BaudRate = 115200;
+			m_SerialPort.DataBits = 8;
+			m_SerialPort.Parity = Parity.None;
+			m_SerialPort.StopBits = StopBits.One;
+			m_SerialPort.Handshake = Handshake.None;
+			m_SerialPort.WriteTimeout = 1000;
+			m_SerialPort.ReadTimeout = 1000;
+			m_SerialPort.WriteBufferSize = 1280;
+			m_SerialPort.ReadBufferSize = 1280;
+			m_SerialPort.NewLine = @"\r\n";
+			m_SerialPort.DtrEnable = true;
+			m_SerialPort.RtsEnable = true;
 
 			try
 			{
@@ -506,7 +505,6 @@ namespace BelriLio
 			if (funRit == true)
 			{
 				//clean buffer
-				BufferComplessivo = null;
 				// Only the local buffer is reset. Bytes left in the port after the previous OK are
 				// read into the next reply.
 				BufferComplessivo = null;
@@ -610,10 +608,9 @@ namespace BelriLio
 				// Each pass sends RL3G again and overwrites PotenzaCanale only when a value
 				// parses, so the result is the last reading that parsed, not an average. A
 				// NumTentativi of 0 or less skips the reading and returns 0.
-				for (int i = 1, loopTo = NumTentativi; i <= loopTo; i++)
+				for (int i = 1; i <= NumTentativi; i++)
 				{
 					//clean buffer
-					BufferComplessivo = null;
 					BufferComplessivo = null;
 
 					Comando = "AT#TESTMODE=\"RL3G\"";
@@ -725,7 +722,6 @@ namespace BelriLio
 			if (funRit == true)
 			{
 				//clean buffer
-				BufferComplessivo = null;
 				BufferComplessivo = null;
 
 				Comando = "AT#TESTMODE=\"RL\"";
@@ -1086,7 +1082,6 @@ namespace BelriLio
 
 				//clean buffer
 				BufferComplessivo = null;
-				BufferComplessivo = null;
 				m_SerialPort.Write("AT#TESTMODE?\r\n");
 
 				funRit = false;
@@ -1121,7 +1116,6 @@ namespace BelriLio
 							{
 
 								//clean buffer
-								BufferComplessivo = null;
 								BufferComplessivo = null;
 								string Comando = "AT#TESTMODE=\"OM\"";
 								m_SerialPort.Write(Comando + "\r\n");
@@ -1226,7 +1220,6 @@ namespace BelriLio
 			{
 				//clean buffer
 				BufferComplessivo = null;
-				BufferComplessivo = null;
 				m_SerialPort.Write("AT+CGSN\r\n");
 
 				funRit = false;
@@ -1277,7 +1270,6 @@ namespace BelriLio
 
 					//LEGGI IL VERSION SW
 					//clean buffer
-					BufferComplessivo = null;
 					BufferComplessivo = null;
 					m_SerialPort.Write("AT+CGMR\r\n");
 

@@ -29,7 +29,7 @@ namespace VelsaVo.Tests
             clsModemDiProva.fCampo<ToolStripButton>(Dispositivo, "toolStripButton4").PerformClick();
 
             Assert.Equal("ModemSimulato <- AT+CFUN=12", m_Modem.fUltimoComando("ModemSimulato <- AT+CFUN=12"));
-            Assert.Equal(0, Porta.m_SerialPortNUmber);
+            Assert.Equal(0, Porta.m_SerialPortNumber);
             Assert.True(Dispositivo.IsDisposed);
             Principale.Close();
         }
