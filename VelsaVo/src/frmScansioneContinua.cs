@@ -77,18 +77,18 @@ namespace VelsaVo
             string str;
             int x, y, yo;
             int yGraphDimY, GraphDimX;
-            double multi;
+            double ScalaY;
             int i, numcanali;
 
             Pen PenDisegna = new Pen(Color.Black);
             Color colBar = Color.Gray;
             int X1;
             int YBarBottom = 0;
-            int YBarHeight = 0;
-            int BarWidht = 0;
+            int YBarTop = 0;
+            int LarghezzaSlot = 0;
             string CanaleStr = txtTitolo;
-            int AltezzaPaint = 0;
-            int LarghezzaPaint = 0;
+            int LarghezzaBarra = 0;
+            int XBarra = 0;
 
             gr.SmoothingMode = SmoothingMode.AntiAlias;
             gr.TextRenderingHint = TextRenderingHint.AntiAlias;
@@ -169,7 +169,7 @@ namespace VelsaVo
 
             //----------------------------------------------------
             //GESTIONE DINAMICA DELLA SCALA
-            multi = (double)yGraphDimY / ((double)(_MAXdBmGraph - _MINdBmGraph));
+            ScalaY = (double)yGraphDimY / ((double)(_MAXdBmGraph - _MINdBmGraph));
 
             Pen gridPen = new Pen(Color.LightGray);
             gridPen.EndCap = LineCap.Round;
@@ -187,8 +187,8 @@ namespace VelsaVo
                 i++;
 
                 // From here yGraphDimY holds the pixel offset of the current tick above the axis,
-                // no longer the plot height; multi was already taken from the height.
-                yGraphDimY = (int)((ss - _MINdBmGraph) * multi);
+                // no longer the plot height; ScalaY was already taken from the height.
+                yGraphDimY = (int)((ss - _MINdBmGraph) * ScalaY);
 
                 ptStart = new System.Drawing.Point(RectGraph.X - 2, RectGraph.Bottom - yGraphDimY);
                 ptEnd = new System.Drawing.Point(RectGraph.X + 2, RectGraph.Bottom - yGraphDimY);
@@ -248,45 +248,45 @@ namespace VelsaVo
             //Disegna Rettangoli Rossi per interruzione comm
             YBarBottom = RectGraph.Bottom;
             // Quality bands on both vertical axes, bottom to top: red up to -100 dBm, orange to
-            // -85, green to -50, red to -20. Each band starts where the previous one ended, so the
-            // order must be kept. YBarHeight holds the top Y of a band, not a height.
-            yGraphDimY = (int)((-100 - _MINdBmGraph) * multi);
-            YBarHeight = RectGraph.Bottom - yGraphDimY;
+            // -85, green to -50, red to _MAXdBmGraph. Each band starts where the previous one
+            // ended, so the order must be kept.
+            yGraphDimY = (int)((-100 - _MINdBmGraph) * ScalaY);
+            YBarTop = RectGraph.Bottom - yGraphDimY;
             // Each band is 10 px wide, centred on the axis line.
-            BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            BarTrack = new Rectangle(RectGraph.Left - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
                 gr.FillRectangle(brushZona, BarTrack);
-            BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            BarTrack = new Rectangle(RectGraph.Right - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
                 gr.FillRectangle(brushZona, BarTrack);
 
-            YBarBottom = YBarHeight;
-            yGraphDimY = (int)((-85 - _MINdBmGraph) * multi);
-            YBarHeight = RectGraph.Bottom - yGraphDimY;
-            BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            YBarBottom = YBarTop;
+            yGraphDimY = (int)((-85 - _MINdBmGraph) * ScalaY);
+            YBarTop = RectGraph.Bottom - yGraphDimY;
+            BarTrack = new Rectangle(RectGraph.Left - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Orange)))
                 gr.FillRectangle(brushZona, BarTrack);
-            BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            BarTrack = new Rectangle(RectGraph.Right - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Orange)))
                 gr.FillRectangle(brushZona, BarTrack);
 
-            YBarBottom = YBarHeight;
-            yGraphDimY = (int)((-50 - _MINdBmGraph) * multi);
-            YBarHeight = RectGraph.Bottom - yGraphDimY;
-            BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            YBarBottom = YBarTop;
+            yGraphDimY = (int)((-50 - _MINdBmGraph) * ScalaY);
+            YBarTop = RectGraph.Bottom - yGraphDimY;
+            BarTrack = new Rectangle(RectGraph.Left - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Green)))
                 gr.FillRectangle(brushZona, BarTrack);
-            BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            BarTrack = new Rectangle(RectGraph.Right - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Green)))
                 gr.FillRectangle(brushZona, BarTrack);
 
-            YBarBottom = YBarHeight;
-            yGraphDimY = (int)((-20 - _MINdBmGraph) * multi);
-            YBarHeight = RectGraph.Bottom - yGraphDimY;
-            BarTrack = new Rectangle(RectGraph.Left - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            YBarBottom = YBarTop;
+            yGraphDimY = (int)((_MAXdBmGraph - _MINdBmGraph) * ScalaY);
+            YBarTop = RectGraph.Bottom - yGraphDimY;
+            BarTrack = new Rectangle(RectGraph.Left - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
                 gr.FillRectangle(brushZona, BarTrack);
-            BarTrack = new Rectangle(RectGraph.Right - 05, YBarHeight, 010, YBarBottom - YBarHeight);
+            BarTrack = new Rectangle(RectGraph.Right - 5, YBarTop, 10, YBarBottom - YBarTop);
             using (SolidBrush brushZona = new SolidBrush(Color.FromArgb(128, Color.Red)))
                 gr.FillRectangle(brushZona, BarTrack);
 
@@ -340,8 +340,8 @@ namespace VelsaVo
 
                     // yo is the bar height in pixels, negated: a reading above the scale floor
                     // gives a negative value. With a plot 300 px tall the scale spans 100 dB, so
-                    // multi is 3, and -70 dBm gives yo = (-120 + 70) * 3 = -150.
-                    yo = (int)((_MINdBmGraph - _Lista[i - 1].m_Potenza) * multi);
+                    // ScalaY is 3, and -70 dBm gives yo = (-120 + 70) * 3 = -150.
+                    yo = (int)((_MINdBmGraph - _Lista[i - 1].m_Potenza) * ScalaY);
 
                     // Bar width is worked out from the first slot only and reused for every
                     // channel, since the other slots differ from it by at most one pixel of
@@ -349,23 +349,23 @@ namespace VelsaVo
                     // the under-128 band, so bars are 53 px wide.
                     if (i == 1)
                     {
-                        BarWidht = X1 - precPanel;
-                        if (BarWidht < 32)
-                            AltezzaPaint = BarWidht;
-                        else if (BarWidht < 44)
-                            AltezzaPaint = (int)(((double)(X1 - precPanel) / 4.0) * 3.0);
-                        else if (BarWidht < 128)
-                            AltezzaPaint = (int)(((double)(X1 - precPanel) / 3.0) * 2.0);
+                        LarghezzaSlot = X1 - precPanel;
+                        if (LarghezzaSlot < 32)
+                            LarghezzaBarra = LarghezzaSlot;
+                        else if (LarghezzaSlot < 44)
+                            LarghezzaBarra = (int)(((double)(X1 - precPanel) / 4.0) * 3.0);
+                        else if (LarghezzaSlot < 128)
+                            LarghezzaBarra = (int)(((double)(X1 - precPanel) / 3.0) * 2.0);
                         else
-                            AltezzaPaint = (int)((double)(X1 - precPanel) / 2.0);
+                            LarghezzaBarra = (int)((double)(X1 - precPanel) / 2.0);
                     }
                     // Left edge of the bar, centred in its slot: an 80 px slot and a 53 px bar
                     // give an inset of 13 px.
-                    LarghezzaPaint = precPanel + (X1 - precPanel - AltezzaPaint) / 2;
+                    XBarra = precPanel + (X1 - precPanel - LarghezzaBarra) / 2;
 
                     // The bar starts yo pixels above the axis and is -yo tall, so it always rests
                     // on the axis; a reading equal to the floor gives a zero-height bar.
-                    BarTrack = new Rectangle(LarghezzaPaint, RectGraph.Bottom + yo, AltezzaPaint, -yo);
+                    BarTrack = new Rectangle(XBarra, RectGraph.Bottom + yo, LarghezzaBarra, -yo);
                     gr.FillRectangle(brushBars, BarTrack);
                     brushBars.Dispose();
                     using (Pen penBar = new Pen(colBar))
@@ -377,7 +377,7 @@ namespace VelsaVo
                     {
                         str = _Lista[i - 1].m_Potenza.ToString();
                         sizetext = gr.MeasureString(str, lbPotenza.Font);
-                        x = LarghezzaPaint + ((AltezzaPaint - (int)sizetext.Width) / 2);
+                        x = XBarra + ((LarghezzaBarra - (int)sizetext.Width) / 2);
                         y = BarTrack.Top - (int)sizetext.Height;
 
                         gr.DrawString(str, lbPotenza.Font, Brushes.Black, x, y);
@@ -397,7 +397,7 @@ namespace VelsaVo
                     }
 
                     sizetext = gr.MeasureString(str, lbGSMUMTS.Font);
-                    x = LarghezzaPaint + ((AltezzaPaint - (int)sizetext.Width) / 2);
+                    x = XBarra + ((LarghezzaBarra - (int)sizetext.Width) / 2);
                     // The technology label sits inside the bottom of the bar; for a collapsed bar
                     // it sits just above the axis.
                     y = BarTrack.Bottom - (int)sizetext.Height;
@@ -518,22 +518,22 @@ namespace VelsaVo
         //----------------------------------------------------------
         private void fLoopScansione_New()
         { 
-            // numerroriGSM and numerroriUMTS count channels of each kind, not errors; they decide
-            // below whether INIT3G is resent after each sweep.
+            // numCanaliGSM and numCanaliUMTS count channels of each kind; they decide below
+            // whether INIT3G is resent after each sweep.
             int Count_Err = 0;
-            int numerroriUMTS = 0;
-            int numerroriGSM = 0;
+            int numCanaliUMTS = 0;
+            int numCanaliGSM = 0;
             int potdb = 0;
 
             foreach (clsCanale cc in _ListaCanaliScansione)
             {
                 if (cc.m_TipoBanda == clsCanale.enumTipoTecnologia_GSM_UMTS.enTecnologiaGSM)
                 {
-                    numerroriGSM++;
+                    numCanaliGSM++;
                 }
                 else if (cc.m_TipoBanda == clsCanale.enumTipoTecnologia_GSM_UMTS.enTecnologiaUMTS)
                 {
-                    numerroriUMTS++;
+                    numCanaliUMTS++;
                 }
             }
 
@@ -614,7 +614,7 @@ namespace VelsaVo
 
                 // When the list mixes GSM and UMTS, INIT3G is resent and the loop pauses 500 ms
                 // before the next sweep.
-                if ((numerroriGSM > 0) && (numerroriUMTS > 0) && (!m_StopScanning))
+                if ((numCanaliGSM > 0) && (numCanaliUMTS > 0) && (!m_StopScanning))
                 {
                     if (!_COMPort.fImpostaTESTMode_x_INIT3G_Dispositivo())
                     {
@@ -634,37 +634,37 @@ namespace VelsaVo
         /// </summary>
         public void fImpostaDimensioniFinestra()
         {
-                int r = GetSystemMetrics(SM_CXSCREEN);
-                int b = GetSystemMetrics(SM_CYSCREEN);
-                int siz = (int)((r / 20) * 20);
-                int siz1 = 800;
-                int siz2 = siz;
+                int LarghezzaSchermo = GetSystemMetrics(SM_CXSCREEN);
+                int AltezzaSchermo = GetSystemMetrics(SM_CYSCREEN);
+                int LarghezzaMassima = (LarghezzaSchermo / 20) * 20;
+                int LarghezzaMinima = 800;
+                int LarghezzaFinestra = LarghezzaMassima;
                 if (_ListaCanaliScansione.Count > 0)
                 {
-                    siz2 = (int)(_ListaCanaliScansione.Count) * 64;
-                    if (siz2 < siz1)
-                        siz2 = siz1;
+                    LarghezzaFinestra = _ListaCanaliScansione.Count * 64;
+                    if (LarghezzaFinestra < LarghezzaMinima)
+                        LarghezzaFinestra = LarghezzaMinima;
                     // The upper clamp runs last, so on a screen narrower than 800 px the screen
                     // width wins over the minimum.
-                    if (siz2 > siz)
-                        siz2 = siz;
+                    if (LarghezzaFinestra > LarghezzaMassima)
+                        LarghezzaFinestra = LarghezzaMassima;
                 }
 
 
-                int q = (int)((b / 10) * 6);
+                int AltezzaFinestra = (AltezzaSchermo / 10) * 6;
 
-                int PosX = (r - siz2) / 2;
-                int PosY = (b - q) / 2;
+                int PosX = (LarghezzaSchermo - LarghezzaFinestra) / 2;
+                int PosY = (AltezzaSchermo - AltezzaFinestra) / 2;
                 if (PosX < 0)
                     PosX = 0;
                 if (PosY < 0)
                     PosY = 0;
-                if (PosX > (r - siz2))
-                    PosX = r - siz2;
-                if (PosY > (b - q))
-                    PosY = b - q;
+                if (PosX > (LarghezzaSchermo - LarghezzaFinestra))
+                    PosX = LarghezzaSchermo - LarghezzaFinestra;
+                if (PosY > (AltezzaSchermo - AltezzaFinestra))
+                    PosY = AltezzaSchermo - AltezzaFinestra;
                 this.Location = new Point(PosX, PosY);
-                this.Size = new Size(siz2, q);
+                this.Size = new Size(LarghezzaFinestra, AltezzaFinestra);
 
 
                 Program.SetDoubleBuffering(PanelGrafico, true);
@@ -750,13 +750,13 @@ namespace VelsaVo
         }
         private void frmScansioneContinua_SizeChanged(object sender, EventArgs e)
         {
-            int Xright = 0;
-            int Xwidht = this.ClientSize.Width;
+            int Xleft = 0;
+            int Xwidth = this.ClientSize.Width;
             int Ytop = this.PanelBackToolbar.Height;
             int Yheight = this.ClientSize.Height - this.PanelBackStatusBar.Height - this.PanelBackToolbar.Height;
             // The graph panel fills the space between toolbar and status bar.
-            this.PanelGrafico.Location = new Point(Xright, Ytop);
-            this.PanelGrafico.Size = new Size(Xwidht, Yheight);
+            this.PanelGrafico.Location = new Point(Xleft, Ytop);
+            this.PanelGrafico.Size = new Size(Xwidth, Yheight);
 
         }
 
