@@ -20,7 +20,7 @@ namespace VelsaVo
         {
             // The arc start moves 3 degrees per unit of percentage, so 120 turns the arc one full
             // circle and 30 sets it at 90 degrees.
-            Single angle = Convert.ToSingle(3f * percentage);
+            Single angle = 3f * percentage;
             // Width/2 is integer division before the cast, so an odd width puts the center half a
             // pixel to the left.
             float centerx = (float)rect.Left + (float)(rect.Width / 2);
@@ -61,7 +61,7 @@ namespace VelsaVo
                 // The dot count follows the wall-clock second (0..4), so the animation only
                 // advances when the control is repainted.
                 int t = DateTime.Now.Second % 5;
-                text = text.PadRight(text.Length + t, Convert.ToChar("."));
+                text = text.PadRight(text.Length + t, '.');
 
                 Point textpoint = new System.Drawing.Point(Convert.ToInt32(centerx - txtSize.Width / 2), 20);
                 g.DrawString(text, myFont, Brushes.Black, textpoint);

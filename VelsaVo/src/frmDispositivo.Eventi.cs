@@ -557,19 +557,18 @@ namespace VelsaVo
             // which leaves room for the 1 px outline and the anti-aliased edge.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreTIM);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreTIM);
 
-            var with_1 = e.Graphics;
             // An alpha of 128 makes the fill about half transparent, and the outline is drawn in
             // the solid operator colour.
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }
@@ -589,17 +588,16 @@ namespace VelsaVo
             // The ellipse is inset 3 px on every side, so a 20×20 box draws a 14×14 circle.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreTIM);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreTIM);
 
-            var with_1 = e.Graphics;
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }
@@ -614,17 +612,16 @@ namespace VelsaVo
             // The ellipse is inset 3 px on every side, so a 20×20 box draws a 14×14 circle.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreVodafone);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreVodafone);
 
-            var with_1 = e.Graphics;
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }
@@ -639,17 +636,16 @@ namespace VelsaVo
             // The ellipse is inset 3 px on every side, so a 20×20 box draws a 14×14 circle.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreVodafone);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreVodafone);
 
-            var with_1 = e.Graphics;
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }
@@ -664,17 +660,16 @@ namespace VelsaVo
             // The ellipse is inset 3 px on every side, so a 20×20 box draws a 14×14 circle.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreTRE);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreTRE);
 
-            var with_1 = e.Graphics;
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }
@@ -689,17 +684,16 @@ namespace VelsaVo
             // The ellipse is inset 3 px on every side, so a 20×20 box draws a 14×14 circle.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreTRE);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreTRE);
 
-            var with_1 = e.Graphics;
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }
@@ -714,17 +708,16 @@ namespace VelsaVo
             // The ellipse is inset 3 px on every side, so a 20×20 box draws a 14×14 circle.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreWIND);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreWIND);
 
-            var with_1 = e.Graphics;
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }
@@ -739,17 +732,16 @@ namespace VelsaVo
             // The ellipse is inset 3 px on every side, so a 20×20 box draws a 14×14 circle.
             Rect = new Rectangle(3, 3, SelControl.ClientSize.Width - 6, SelControl.ClientSize.Height - 6);
 
-            Color ColSearch2 = fGetColore(enumColoreOperatore.enColoreWIND);
+            Color ColoreOperatore = fGetColore(enumColoreOperatore.enColoreWIND);
 
-            var with_1 = e.Graphics;
-            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColSearch2)))
+            using (SolidBrush br = new SolidBrush(Color.FromArgb(128, ColoreOperatore)))
             {
-                using (Pen pen = new Pen(ColSearch2, 1))
+                using (Pen pen = new Pen(ColoreOperatore, 1))
                 {
-                    with_1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                    e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
-                    with_1.FillEllipse(br, Rect);
-                    with_1.DrawEllipse(pen, Rect);
+                    e.Graphics.FillEllipse(br, Rect);
+                    e.Graphics.DrawEllipse(pen, Rect);
                 }
             }
         }

@@ -108,7 +108,7 @@ namespace VelsaVo
                 ++lTag;
                 using (Graphics lGraphicsForm = this.CreateGraphics())
                     lBitmap = new Bitmap(16, 16, lGraphicsForm);
-                Graphics g = Graphics.FromImage((Image)lBitmap);
+                Graphics g = Graphics.FromImage(lBitmap);
                 lRect = new Rectangle(1, 1, 13, 13);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 using (SolidBrush lBrush = new SolidBrush(OC.m_ColoreLight))
@@ -172,7 +172,7 @@ namespace VelsaVo
             //---------------------------------------------
             using (Graphics lGraphicsForm = this.CreateGraphics())
                 lBitmap = new Bitmap(16, 16, lGraphicsForm);
-            Graphics g1 = Graphics.FromImage((Image)lBitmap);
+            Graphics g1 = Graphics.FromImage(lBitmap);
             lRect = new Rectangle(1, 1, 13, 13);
             g1.SmoothingMode = SmoothingMode.AntiAlias;
             Program.FillRoundRectangle(g1, Brushes.LightGray, lRect, 3);
@@ -361,7 +361,7 @@ namespace VelsaVo
                 // Expected duration is a running average of the stored value and this run, e.g.
                 // stored 30000 ms and this run 40000 ms gives 35000 ms. It is written to the INI
                 // file so the progress estimate in timer1_Tick improves across sessions.
-                Program.msDurataGSM900MHz = (Int32)((Program.msDurataGSM900MHz + msTimeRunning) / 2);
+                Program.msDurataGSM900MHz = (Program.msDurataGSM900MHz + msTimeRunning) / 2;
                 clsSupport.WritePrivateProfileString("DurataScanning", "msDurataGSM900MHz", Program.msDurataGSM900MHz.ToString(), Program.NAME_INI_FILE);
                 //-------------------
                 _isScanningGSM_900MHz = false;
@@ -373,7 +373,7 @@ namespace VelsaVo
             }
             else if (_isScanningUMTS_900MHz == true && _isOKScanUMTS_900MHz == true)
             {
-                Program.msDurataUMTS900MHz = (Int32)((Program.msDurataUMTS900MHz + msTimeRunning) / 2);
+                Program.msDurataUMTS900MHz = (Program.msDurataUMTS900MHz + msTimeRunning) / 2;
                 clsSupport.WritePrivateProfileString("DurataScanning", "msDurataUMTS900MHz", Program.msDurataUMTS900MHz.ToString(), Program.NAME_INI_FILE);
                 //-------------------
                 _isScanningUMTS_900MHz = false;
@@ -385,7 +385,7 @@ namespace VelsaVo
             }
             else if (_isScanningDCS_1900MHz == true && _isOKScanDCS_1900MHz == true)
             {
-                Program.msDurataDCS1900MHz = (Int32)((Program.msDurataDCS1900MHz + msTimeRunning) / 2);
+                Program.msDurataDCS1900MHz = (Program.msDurataDCS1900MHz + msTimeRunning) / 2;
                 clsSupport.WritePrivateProfileString("DurataScanning", "msDurataDCS1900MHz", Program.msDurataDCS1900MHz.ToString(), Program.NAME_INI_FILE);
                 //-------------------
                 _isScanningDCS_1900MHz = false;
@@ -397,7 +397,7 @@ namespace VelsaVo
             }
             else if (_isScanningUMTS_2100MHz == true && _isOKScanUMTS_2100MHz == true)
             {
-                Program.msDurataUMTS2100MHz = (Int32)((Program.msDurataUMTS2100MHz + msTimeRunning) / 2);
+                Program.msDurataUMTS2100MHz = (Program.msDurataUMTS2100MHz + msTimeRunning) / 2;
                 clsSupport.WritePrivateProfileString("DurataScanning", "msDurataUMTS2100MHz", Program.msDurataUMTS2100MHz.ToString(), Program.NAME_INI_FILE);
                 //-------------------
                 _isScanningUMTS_2100MHz = false;
@@ -409,7 +409,7 @@ namespace VelsaVo
             }
             else if (_isScanningGSM_UMTS_900MHz == true && _isOKScanGSM_UMTS_900MHz == true)
             {
-                Program.msDurataGSM_UMTS900MHz = (Int32)((Program.msDurataGSM_UMTS900MHz + msTimeRunning) / 2);
+                Program.msDurataGSM_UMTS900MHz = (Program.msDurataGSM_UMTS900MHz + msTimeRunning) / 2;
                 clsSupport.WritePrivateProfileString("DurataScanning", "msDurataGSM_UMTS900MHz", Program.msDurataGSM_UMTS900MHz.ToString(), Program.NAME_INI_FILE);
                 //-------------------
                 _isScanningGSM_UMTS_900MHz = false;
@@ -422,7 +422,7 @@ namespace VelsaVo
             }
             else if (_isScanningDCS_1900_UMTS_2100MHz == true && _isOKScanDCS_1900_UMTS_2100MHz == true)
             {
-                Program.msDurataDCS1900_UMTS900MHz = (Int32)((Program.msDurataDCS1900_UMTS900MHz + msTimeRunning) / 2);
+                Program.msDurataDCS1900_UMTS900MHz = (Program.msDurataDCS1900_UMTS900MHz + msTimeRunning) / 2;
                 clsSupport.WritePrivateProfileString("DurataScanning", "msDurataDCS1900_UMTS900MHz", Program.msDurataDCS1900_UMTS900MHz.ToString(), Program.NAME_INI_FILE);
                 //-------------------
                 _isScanningDCS_1900_UMTS_2100MHz = false;

@@ -37,7 +37,7 @@ namespace VelsaVo
                 int xWidth = 0;
 
                 string txt = txtTitolo;
-                int wid = 0;
+                int PotenzaBarra = 0;
                 int div_count = 0;
 
                 gr.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -74,7 +74,7 @@ namespace VelsaVo
                 x = pt2.X + 4;
                 y = pt2.Y - (int)sString.Height;
 
-                gr.DrawString(txt, lbdBm.Font, Brushes.Black, (float)x, (float)y);
+                gr.DrawString(txt, lbdBm.Font, Brushes.Black, x, y);
 
                 // 2° asse Y:
                 pt1 = new Point(r.Right, r.Bottom);
@@ -86,7 +86,7 @@ namespace VelsaVo
                 x = pt2.X - (int)sString.Width - 4;
                 y = pt2.Y - (int)sString.Height;
 
-                gr.DrawString(txt, lbdBm.Font, Brushes.Black, (float)x, (float)y);
+                gr.DrawString(txt, lbdBm.Font, Brushes.Black, x, y);
 
                 // asse X:
                 pt1 = new Point(r.Left, r.Bottom);
@@ -161,7 +161,7 @@ namespace VelsaVo
                     sString = gr.MeasureString(txt, lbEtichetta.Font);
                     x = pt1.X - (int)sString.Width - 2;
                     y = pt1.Y - (int)(sString.Height / 2);
-                    gr.DrawString(txt, lbEtichetta.Font, Brushes.Black, (float)x, (float)y);
+                    gr.DrawString(txt, lbEtichetta.Font, Brushes.Black, x, y);
 
                     pt1 = new Point(r.Right - 2, r.Bottom - h);
                     pt2 = new Point(r.Right + 2, r.Bottom - h);   // divisione sull'asse secondario
@@ -169,7 +169,7 @@ namespace VelsaVo
 
                     x = pt2.X + 8;
                     y = pt1.Y - (int)(sString.Height / 2);
-                    gr.DrawString(txt, lbEtichetta.Font, Brushes.Black, (float)x, (float)y);
+                    gr.DrawString(txt, lbEtichetta.Font, Brushes.Black, x, y);
                 }
 
                 // disegnamo le zone alte (-100 .... -85) e (-85 .... -50) e (-50 .... vMAXdBmGraph) dei rilevamenti:
@@ -257,16 +257,16 @@ namespace VelsaVo
                         sString = gr.MeasureString(txt, lbCanale.Font);
                         x = x1 + (x2 - x1 - (int)sString.Width) / 2;
                         y = pt2.Y + (int)sString.Height - 2;
-                        gr.DrawString(txt, lbCanale.Font, Brushes.Gray, (float)x, (float)y);
+                        gr.DrawString(txt, lbCanale.Font, Brushes.Gray, x, y);
 
                         // sotto visualizza anche il numero del canale
                         txt = "ch: " + _Lista[i - 1].m_NumCanale.ToString();
                         sString = gr.MeasureString(txt, lbCanale.Font);
                         x = x1 + (x2 - x1 - (int)sString.Width) / 2;
                         y = pt2.Y - 1;
-                        gr.DrawString(txt, lbCanale.Font, Brushes.Black, (float)x, (float)y);
+                        gr.DrawString(txt, lbCanale.Font, Brushes.Black, x, y);
 
-                        wid = _Lista[i - 1].m_Potenza;
+                        PotenzaBarra = _Lista[i - 1].m_Potenza;
                         col = _Lista[i - 1].m_ColoreCodifica;
 
                         br1.Dispose();
@@ -278,7 +278,7 @@ namespace VelsaVo
                         // The bar width is fixed from the first slot and reused for every bar.
                         // Narrow slots (under 32 px) are filled completely, under 44 px use 3/4,
                         // under 128 px use 2/3, otherwise 1/2. With a 166 px slot the bar is 83 px
-                        // wide. Line 248 leaves the value unchanged.
+                        // wide. The first branch leaves the value unchanged.
                         if (i == 1) {
                             xWidth = x2 - x1;
                             if (xWidth < 32) { xWidth = x2 - x1; }
@@ -289,12 +289,12 @@ namespace VelsaVo
                                     else { xWidth = (int)((x2 - x1) / 2d); }
                         }
 
-                        // m_Potenza is a negative dBm value. (_MINdBmGraph - wid) is negative for
-                        // readings above the minimum, so Y2 lies above the bottom. With min -120,
-                        // power -70 and a 3.75 scale, hBarra = -187 and the bar rises 187 px.
-                        // Readings below the minimum give a downward height, making Y1 - Y2
-                        // negative.
-                        hBarra = (int)((_MINdBmGraph - wid) * _ScaleY);
+                        // m_Potenza is a negative dBm value. (_MINdBmGraph - PotenzaBarra) is
+                        // negative for readings above the minimum, so Y2 lies above the bottom.
+                        // With min -120, power -70 and a 3.75 scale, hBarra = -187 and the bar
+                        // rises 187 px. Readings below the minimum give a downward height, making
+                        // Y1 - Y2 negative.
+                        hBarra = (int)((_MINdBmGraph - PotenzaBarra) * _ScaleY);
 
                         X = x1 + (x2 - x1 - xWidth) / 2;
 
@@ -315,7 +315,7 @@ namespace VelsaVo
                         // slot.
                         x = x1 + (x2 - x1 - xWidth) / 2 + (xWidth - (int)sString.Width) / 2;
                         y = Y2 - (int)sString.Height;
-                        gr.DrawString(txt, lbPotenza.Font, Brushes.Black, (float)x, (float)y);
+                        gr.DrawString(txt, lbPotenza.Font, Brushes.Black, x, y);
                         // disegna il simbolo di GSM oppure UMTS:
                         switch (_Lista[i - 1].m_TipoBanda)
                         {
@@ -338,14 +338,14 @@ namespace VelsaVo
                         // the gradient fill. An unknown technology draws an empty string.
                         using (SolidBrush sBrush = new SolidBrush(col))
                         {
-                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, (float)(x - 1), (float)(y - 1));
-                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, (float)(x + 1), (float)(y + 1));
-                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, (float)x, (float)(y - 1));
-                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, (float)x, (float)(y + 1));
-                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, (float)(x - 1), (float)y);
-                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, (float)(x + 1), (float)y);
+                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, x - 1, y - 1);
+                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, x + 1, y + 1);
+                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, x, y - 1);
+                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, x, y + 1);
+                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, x - 1, y);
+                            gr.DrawString(txt, lbGSMUMTS.Font, sBrush, x + 1, y);
                         }
-                        gr.DrawString(txt, lbGSMUMTS.Font, Brushes.White, (float)x, (float)y);
+                        gr.DrawString(txt, lbGSMUMTS.Font, Brushes.White, x, y);
 
                         // la prossima barra parte dalla fine di questa:
                         x1 = x2;

@@ -602,9 +602,9 @@ namespace VelsaVo
         {
             bool _isShow                = false;
             int _iCounterVisibili       = -1;            
-            int _SinkLocationX          = 0;
-            int _SinkWidth              = 156;
-            int _SinkExtraWidth         = 29;
+            int _DestraLegenda          = 0;
+            int _LarghezzaPulsante      = 156;
+            int _AltezzaPulsante        = 29;
 
             int _idOperatore_Codificato = -1;
             foreach (clsOperatoreCodificato OperatoreCodificato in Program.Lista_Operatori_Codificati)
@@ -627,23 +627,23 @@ namespace VelsaVo
                     // Slot position comes from the count of visible buttons, not the operator
                     // index. For example, with operators 0 and 2 shown, they sit at x = 0 and x =
                     // 156.
-                    _ListaPulsantiOperatoriGSM[_idOperatore_Codificato].Location = new Point((_SinkWidth * _iCounterVisibili), 0);
-                    _SinkLocationX = _ListaPulsantiOperatoriGSM[_idOperatore_Codificato].Right;
+                    _ListaPulsantiOperatoriGSM[_idOperatore_Codificato].Location = new Point((_LarghezzaPulsante * _iCounterVisibili), 0);
+                    _DestraLegenda = _ListaPulsantiOperatoriGSM[_idOperatore_Codificato].Right;
                 }
             }
             // The last button in the list is always placed after the visible operator buttons. In
             // the example above it goes to x = 312, and the panel width becomes that button's
             // Right edge. The button list therefore needs one more entry than the operator list.
             _iCounterVisibili++;
-            _ListaPulsantiOperatoriGSM[_ListaPulsantiOperatoriGSM.Count - 1].Location = new Point((_SinkWidth * _iCounterVisibili), 0);
-            _SinkLocationX = _ListaPulsantiOperatoriGSM[_ListaPulsantiOperatoriGSM.Count - 1].Right;
-            PanelBackLegendaGSM.Size = new Size(_SinkLocationX, _SinkExtraWidth);
+            _ListaPulsantiOperatoriGSM[_ListaPulsantiOperatoriGSM.Count - 1].Location = new Point((_LarghezzaPulsante * _iCounterVisibili), 0);
+            _DestraLegenda = _ListaPulsantiOperatoriGSM[_ListaPulsantiOperatoriGSM.Count - 1].Right;
+            PanelBackLegendaGSM.Size = new Size(_DestraLegenda, _AltezzaPulsante);
             // Centres the legend horizontally at y = 52. The panel height is fixed at 29 pixels.
             PanelBackLegendaGSM.Location = new Point((PanelGraficoGSM.ClientSize.Width - PanelBackLegendaGSM.Width) / 2, 52);
             
             // The same layout is repeated for the 2100 MHz legend, with the counters reset.
             _iCounterVisibili = -1;
-            _SinkLocationX = 0;
+            _DestraLegenda = 0;
             _idOperatore_Codificato = -1;
             foreach (clsOperatoreCodificato OperatoreCodificato in Program.Lista_Operatori_Codificati)
             {
@@ -662,14 +662,14 @@ namespace VelsaVo
                 if (_isShow == true)
                 {
                     _iCounterVisibili++;
-                    _ListaPulsantiOperatoriUMTS[_idOperatore_Codificato].Location = new Point((_SinkWidth * _iCounterVisibili), 0);
-                    _SinkLocationX = _ListaPulsantiOperatoriUMTS[_idOperatore_Codificato].Right;
+                    _ListaPulsantiOperatoriUMTS[_idOperatore_Codificato].Location = new Point((_LarghezzaPulsante * _iCounterVisibili), 0);
+                    _DestraLegenda = _ListaPulsantiOperatoriUMTS[_idOperatore_Codificato].Right;
                 }
             }
             _iCounterVisibili++;
-            _ListaPulsantiOperatoriUMTS[_ListaPulsantiOperatoriUMTS.Count - 1].Location = new Point((_SinkWidth * _iCounterVisibili), 0);
-            _SinkLocationX = _ListaPulsantiOperatoriUMTS[_ListaPulsantiOperatoriUMTS.Count - 1].Right;
-            PanelBackLegendaUMTS.Size = new Size(_SinkLocationX, _SinkExtraWidth);
+            _ListaPulsantiOperatoriUMTS[_ListaPulsantiOperatoriUMTS.Count - 1].Location = new Point((_LarghezzaPulsante * _iCounterVisibili), 0);
+            _DestraLegenda = _ListaPulsantiOperatoriUMTS[_ListaPulsantiOperatoriUMTS.Count - 1].Right;
+            PanelBackLegendaUMTS.Size = new Size(_DestraLegenda, _AltezzaPulsante);
             PanelBackLegendaUMTS.Location = new Point((PanelGraficoUMTS.ClientSize.Width - PanelBackLegendaUMTS.Width) / 2, 52);
         }
 
